@@ -35,7 +35,7 @@ public class BackCollider : MonoBehaviour
             // A parent named "Name_3" gives index 3; a name without a number after '_' throws
             // here.
             int Index = int.Parse(split[1]);
-            col.transform.parent.Find("Gun").GetComponent<Animation>().Stop("GunRotation");
+            col.transform.parent.Find("Character/Gun").GetComponent<Animation>().Stop("GunRotation");
             col.transform.root.Find("Teer/Teer_" + Index + "/Teer")
                 .GetComponent<Animation>()
                 .Stop("ArrowAnimation");

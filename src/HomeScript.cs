@@ -13,6 +13,9 @@ public class HomeScript : MonoBehaviour {
 	public static int[] Worm=new int[5];
 	public static int[] FishLockArray={1,0,0,0,0};
 	public static int[] PowerUpInd={1,1,1};
+	public GameObject Home;
+	public GameObject GamePlay;
+	public GameObject GameOver;
 
 	void Awake () {
 		// The first run saves the empty slots; later runs load the saved worms.
@@ -21,5 +24,19 @@ public class HomeScript : MonoBehaviour {
 		} else {
 			Worm = PlayerPrefsX.GetIntArray ("Worm");
 		}
+	}
+
+	// The Play button: the run starts on the GamePlay screen with the inner track.
+	public void Play () {
+		Home.SetActive (false);
+		GameOver.SetActive (false);
+		GamePlay.SetActive (true);
+		levelstart.IsGameStart = true;
+		SoundManager.Instance.InnerBgSoundPlay ();
+	}
+
+	// The pause button flips the pause that every scrolling layer reads.
+	public void Pause () {
+		OnPause = !OnPause;
 	}
 }

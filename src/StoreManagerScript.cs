@@ -61,6 +61,8 @@ public class StoreManagerScript : MonoBehaviour {
         string[] skus = new[]{"com.calvimex.jumpingfish.run.removeadd", "com.calvimex.jumpingfish.run.pack1", "com.calvimex.jumpingfish.run.pack2", "com.calvimex.jumpingfish.run.pack3"};
         GoogleIAB.queryInventory(skus);
         yield return new WaitForSeconds(1.0f);
+        GetPurchasedProductIDPurchasedState();
+        PurchaseCount(ItemsData.Length);
     }
 
     // Update is called once per frame

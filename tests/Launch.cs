@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using UnityEngine;
@@ -9,7 +10,8 @@ using Xunit;
 
 /// <summary>
 /// Each test starts as a new launch would: the statics of the game and of the engine back at
-/// their first values, so PlayerPrefs are empty and no objects are left.
+/// their first values, so PlayerPrefs are empty and no objects are left. The scenes are the
+/// example host's, played by the stand-in's frames as the host plays them.
 /// </summary>
 public abstract class Launch
 {
@@ -17,10 +19,19 @@ public abstract class Launch
 
     protected Launch()
     {
-        foreach (Type type in typeof(levelstart).Assembly.GetTypes())
+        Reset(null);
+    }
+
+    // A later launch: everything starts again but what PlayerPrefs saved.
+    protected static void Relaunch()
+    {
+        Reset(typeof(PlayerPrefs));
+    }
+
+    static void Reset(Type kept)
+    {
+        foreach (Type type in typeof(levelstart).Assembly.GetTypes().Where(type => type != kept && !type.IsGenericTypeDefinition))
         {
-            if (type.IsGenericTypeDefinition)
-                continue;
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
                 if (!field.IsLiteral && !field.IsInitOnly)
@@ -29,6 +40,7 @@ public abstract class Launch
             if (type.TypeInitializer != null)
                 RunAgain(type.TypeInitializer);
         }
+        Scenes.Register();
     }
 
     // Reflection won't run a type initializer twice, so it is called from a dynamic method.
@@ -43,7 +55,44 @@ public abstract class Launch
 
     protected static void Seconds(float seconds)
     {
-        for (int i = 0; i < Math.Round(seconds / Step); i++)
-            EngineHost.Frame(Step);
+        Program.Frames((int)Math.Round(seconds / Step));
+    }
+
+    // Levelscene as the splash loads it, through its first frame.
+    protected static void OpenLevel()
+    {
+        EngineHost.LoadScene("Levelscene");
+        Program.Frames(1);
+    }
+
+    // Levelscene with a started run: the Play button.
+    protected static void StartRun()
+    {
+        OpenLevel();
+        GameObject.Find("HomeScript").SendMessage("Play");
+    }
+
+    protected static T Find<T>() where T : Component
+    {
+        return EngineHost.Objects.Select(go => go.GetComponent<T>()).First(component => component != null);
+    }
+
+    protected static GameObject Fish { get { return Find<ontouch>().Fish; } }
+
+    // Instance j of one of repeatingpipe's kinds, or a part of it by path.
+    protected static GameObject Instance(string kind, int j, string part = null)
+    {
+        Transform instance = GameObject.Find("gameplay").transform.Find(kind).GetChild(j);
+        return (part == null ? instance : instance.Find(part)).gameObject;
+    }
+
+    protected static void Trigger(GameObject receiver, GameObject other)
+    {
+        receiver.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
+    }
+
+    protected static void Collide(GameObject receiver, GameObject other)
+    {
+        receiver.SendMessage("OnCollisionEnter2D", new Collision2D(other.GetComponent<Collider2D>()));
     }
 }

@@ -133,8 +133,6 @@ namespace UnityEngine
 
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }

@@ -94,13 +94,11 @@ namespace UnityEngine
 
         public bool isPlaying { get; private set; }
 
-        public bool isPaused { get; private set; }
+        public void Play() { isPlaying = true; }
 
-        public void Play() { isPlaying = true; isPaused = false; }
+        public void Pause() { isPlaying = false; }
 
-        public void Pause() { isPaused = isPlaying; isPlaying = false; }
-
-        public void Stop() { isPlaying = isPaused = false; }
+        public void Stop() { isPlaying = false; }
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayedAtPoint.Add(clip); }
     }
