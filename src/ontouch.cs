@@ -626,11 +626,13 @@ public class ontouch : MonoBehaviour
                 // pickup does not add up.
                 ball.timing = HomeScript.BoasterTimerValue;
                 coll.gameObject.transform.position = new Vector3(-15, -25, 0);
-                ball.IsCoinBoaster = true;
+                Collecting.Isfoodball = false;
                 // PowerupsTarget codes used here: 0 counts any power-up, 5 the coin booster, 3 the
                 // shield, 4 invisibility, 1 food and 2 worms.
                 if (CollectingString.PowerupsTarget[CollectingString.Dailychallenge] == 0 || CollectingString.PowerupsTarget[CollectingString.Dailychallenge] == 5)
                     Collecting.Collect();
+                // The booster starts after its own pickup is counted, as a plain pickup.
+                ball.IsCoinBoaster = true;
             }
             // Passing an enemy's back collider sends that enemy back to the follow position.
             if (coll.gameObject.name.Contains("BackDogCollider"))
