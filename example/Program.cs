@@ -68,13 +68,10 @@ public static class Program
                 GameObject receiver = Named(words[1]), other = Named(words[2]);
                 if (receiver == null || other == null)
                     break;
-                Collider2D collider = other.GetComponent<Collider2D>();
-                if (collider == null)
+                if (other.GetComponent<Collider2D>() == null)
                     Console.WriteLine(words[2] + " has no collider");
-                else if (words[0] == "trigger")
-                    receiver.SendMessage("OnTriggerEnter2D", collider);
                 else
-                    receiver.SendMessage("OnCollisionEnter2D", new Collision2D(collider));
+                    Contact(words[0] == "collide", receiver, other);
                 break;
             case "pref/2":
                 if (int.TryParse(words[2], out int value))
@@ -108,6 +105,16 @@ public static class Program
         }
         Input.mouseButton = false;
         Frames(1);
+    }
+
+    // The physics engine's part: OnCollisionEnter2D or OnTriggerEnter2D with other's collider.
+    public static void Contact(bool collide, GameObject receiver, GameObject other)
+    {
+        Collider2D collider = other.GetComponent<Collider2D>();
+        if (collide)
+            receiver.SendMessage("OnCollisionEnter2D", new Collision2D(collider));
+        else
+            receiver.SendMessage("OnTriggerEnter2D", collider);
     }
 
     static GameObject Named(string name)

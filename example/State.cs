@@ -39,7 +39,8 @@ public static class State
         return text.ToString();
     }
 
-    static T Find<T>() where T : Component
+    // The first component of the type in the loaded scenes, or null.
+    public static T Find<T>() where T : Component
     {
         return EngineHost.Objects.Select(go => go.GetComponent<T>()).FirstOrDefault(component => component != null);
     }

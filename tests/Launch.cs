@@ -74,7 +74,7 @@ public abstract class Launch
 
     protected static T Find<T>() where T : Component
     {
-        return EngineHost.Objects.Select(go => go.GetComponent<T>()).First(component => component != null);
+        return State.Find<T>();
     }
 
     protected static GameObject Fish { get { return Find<ontouch>().Fish; } }
@@ -88,11 +88,11 @@ public abstract class Launch
 
     protected static void Trigger(GameObject receiver, GameObject other)
     {
-        receiver.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>());
+        Program.Contact(false, receiver, other);
     }
 
     protected static void Collide(GameObject receiver, GameObject other)
     {
-        receiver.SendMessage("OnCollisionEnter2D", new Collision2D(other.GetComponent<Collider2D>()));
+        Program.Contact(true, receiver, other);
     }
 }
