@@ -38,8 +38,8 @@ public class AdsManager : MonoBehaviour {
         {
             Isadd = PlayerPrefs.GetInt("Isadd");
         }
-        // The Java call runs only when the stored value is 0.
-        if(Isadd == 0)
+        // The Java call runs only when the stored value is 1 (ads not removed).
+        if(Isadd == 1)
         {
             using (AndroidJavaClass jc = new AndroidJavaClass("com.unity.game.Point"))
             {
@@ -64,7 +64,7 @@ public class AdsManager : MonoBehaviour {
             {
                 Isadd = PlayerPrefs.GetInt("Isadd");
             }
-            if (Isadd == 0)
+            if (Isadd == 1)
             {
                 using (AndroidJavaClass jc = new AndroidJavaClass("com.unity.game.Point"))
                 {

@@ -103,18 +103,29 @@ public class LevelTests : Launch
     }
 
     [Fact]
-    public void AdsReachTheJavaSideOnlyWhenIsaddIsZero()
+    public void AdsReachTheJavaSideUntilTheyAreRemoved()
     {
         OpenLevel();
         Assert.Equal(new[] { "hideAds(True)" }, AndroidJavaObject.Calls);
         AdsManager.bannerShowAds();
-        Assert.Single(AndroidJavaObject.Calls);
-
-        PlayerPrefs.SetInt("Isadd", 0);
-        AdsManager.bannerShowAds();
         Assert.Equal("hideAds(False)", AndroidJavaObject.Calls[1]);
 
         // Every fourth game over asks for the interstitial.
+        FourGameOvers();
+        Assert.Equal("loadInterstital(True)", AndroidJavaObject.Calls[AndroidJavaObject.Calls.Count - 1]);
+        Assert.Equal(0, AdsManager.showFullAddCounter);
+
+        // A remove-ads answer leaves Isadd at 0: the Java side is only asked to hide the banner.
+        PlayerPrefs.SetInt("Isadd", 0);
+        AndroidJavaObject.Calls.Clear();
+        AdsManager.bannerShowAds();
+        FourGameOvers();
+        Assert.All(AndroidJavaObject.Calls, call => Assert.Equal("hideAds(True)", call));
+        Assert.Equal(0, AdsManager.showFullAddCounter);
+    }
+
+    static void FourGameOvers()
+    {
         for (int i = 0; i < 4; i++)
         {
             Assert.DoesNotContain("loadInterstital(True)", AndroidJavaObject.Calls);
@@ -122,7 +133,5 @@ public class LevelTests : Launch
             Input.PressKey(KeyCode.Escape);
             Program.Frames(2);
         }
-        Assert.Equal("loadInterstital(True)", AndroidJavaObject.Calls[AndroidJavaObject.Calls.Count - 1]);
-        Assert.Equal(0, AdsManager.showFullAddCounter);
     }
 }
