@@ -14,6 +14,8 @@ public static class Program
     {
         Scenes.Register();
         EngineHost.LoadScene("Engine");
+        // The splash's first frame: the store's Start lists the SKUs, which pref refuses.
+        Frames(1);
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -74,10 +76,17 @@ public static class Program
                     Contact(words[0] == "collide", receiver, other);
                 break;
             case "pref/2":
-                if (int.TryParse(words[2], out int value))
+                if (Purchase(words[1]))
+                    Console.WriteLine("pref refuses " + words[1] + ": purchases and their coins come from the billing side alone");
+                else if (int.TryParse(words[2], out int value))
                     PlayerPrefs.SetInt(words[1], value);
                 else
                     PlayerPrefs.SetString(words[1], words[2]);
+                break;
+            case "where/1":
+                GameObject found = Named(words[1]);
+                if (found != null)
+                    Console.WriteLine(State.Where(found));
                 break;
             case "show/0":
                 Console.Write(State.Show());
@@ -115,6 +124,14 @@ public static class Program
             receiver.SendMessage("OnCollisionEnter2D", new Collision2D(collider));
         else
             receiver.SendMessage("OnTriggerEnter2D", collider);
+    }
+
+    // The keys that hold a purchase or what it gave: only the billing side's answers write them.
+    static readonly string[] PurchaseKeys = { "RemoveAds", "Isadd", "2K", "3K", "4K", "cashkey" };
+
+    static bool Purchase(string key)
+    {
+        return key.StartsWith("ProductID") || PurchaseKeys.Contains(key) || StoreManagerScript.ItemsData.Contains(key);
     }
 
     static GameObject Named(string name)

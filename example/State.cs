@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// What the example's show command prints: the scene, the screens and labels, the run's flags,
-/// the word of the day, the daily target, worms, power-ups, the fish, and the calls recorded by
-/// the stand-ins for the Java side, billing and sound.
+/// the word of the day, the daily target, worms, power-ups, the fish, what the spawner has placed
+/// in play, the store's prices, and what the stand-ins recorded: the Java side, billing, sound
+/// and vibrations. Also what the where command prints.
 /// </summary>
 public static class State
 {
@@ -29,14 +30,27 @@ public static class State
             text.AppendLine("power-ups: IsCoinBoaster " + ball.IsCoinBoaster + " " + ball.timing.ToString("0.00") + ", IsShield " + ball.IsShield + " "
                 + ball.Shieldtiming.ToString("0.00") + ", Isvisible " + ball.Isvisible + " " + ball.Invisibletiming.ToString("0.00"));
             text.AppendLine("fish: " + Find<ontouch>().Fish.transform.position);
+            // Spawned instances wait at the pool's depth, y -25, until they are placed.
+            text.AppendLine("in play: " + string.Join("; ", Find<repeatingpipe>().parents
+                .SelectMany(parent => Enumerable.Range(0, parent.transform.childCount).Select(parent.transform.GetChild))
+                .Where(instance => Mathf.Abs(instance.position.y + 25f) > 0.01f)
+                .Select(instance => instance.name + " " + instance.position)));
         }
         text.AppendLine("java: " + string.Join("; ", AndroidJavaObject.Calls));
-        text.AppendLine("billing: " + string.Join("; ", GoogleIAB.Calls));
+        text.AppendLine("billing: " + string.Join("; ", GoogleIAB.Calls) + "  prices: " + string.Join(", ", StoreManagerScript.GooglePrice ?? new string[0]));
+        text.AppendLine("vibrations: " + Handheld.Vibrations);
         text.AppendLine("sounds: " + string.Join(", ", AudioSource.PlayedAtPoint.Select(clip => clip.name)));
         AudioSource music = SoundManager.Instance == null ? null : SoundManager.Instance.GetComponent<AudioSource>();
         if (music != null)
             text.AppendLine("music: " + (music.clip == null ? "none" : music.clip.name) + (music.isPlaying ? " playing" : " stopped") + " at volume " + music.volume);
         return text.ToString();
+    }
+
+    // The object's world position and, where it has an Animation, the clip that plays.
+    public static string Where(GameObject go)
+    {
+        Animation animation = go.GetComponent<Animation>();
+        return go.name + ": " + go.transform.position + (animation == null ? "" : "  playing: " + (animation.playing ?? "none"));
     }
 
     // The first component of the type in the loaded scenes, or null.
