@@ -13,9 +13,7 @@ public static class Program
     public static void Main()
     {
         Scenes.Register();
-        EngineHost.LoadScene("Engine");
-        // The splash's first frame: the store's Start lists the SKUs, which pref refuses.
-        Frames(1);
+        OpenSplash();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -95,6 +93,13 @@ public static class Program
                 Console.WriteLine("unknown command: " + string.Join(" ", words));
                 break;
         }
+    }
+
+    // The splash through its first frame: the store's Start lists the SKUs, which pref refuses.
+    public static void OpenSplash()
+    {
+        EngineHost.LoadScene("Engine");
+        Frames(1);
     }
 
     public static void Frames(int count)

@@ -5,16 +5,10 @@ public class StoreTests : Launch
 {
     static string[] Skus { get { return StoreManagerScript.ItemsData; } }
 
-    static void OpenSplash()
-    {
-        EngineHost.LoadScene("Engine");
-        Program.Frames(1);
-    }
-
     [Fact]
     public void SplashSignsInLoadsTheLevelThenAppliesSavedPurchasesAndPrices()
     {
-        OpenSplash();
+        Program.OpenSplash();
         PlayerPrefs.SetInt(Skus[0], 1);
         PlayerPrefs.SetString("PRICE_2", "$ 3.49;" + Skus[1]);
         Assert.Equal(new[] { "init" }, GoogleIAB.Calls);
@@ -42,7 +36,7 @@ public class StoreTests : Launch
     [Fact]
     public void AnAnswerRemovesAdsOrAddsACoinPackOnceAndConsumesIt()
     {
-        OpenSplash();
+        Program.OpenSplash();
         PlayerPrefs.SetInt("cashkey", 500);
         PlayerPrefs.SetString("ProductID", Skus[2]);
         Program.Frames(1);
@@ -64,7 +58,7 @@ public class StoreTests : Launch
     [Fact]
     public void EachQueueKeyHandsItsAnswerOn()
     {
-        OpenSplash();
+        Program.OpenSplash();
         string[] keys = { "11", "22", "33", "44", "55", "66", "77", "88", "99", "111", "222", "333", "444", "555", "666", "777", "888", "999", "1111", "2222" };
         foreach (string key in keys)
         {
@@ -88,7 +82,7 @@ public class StoreTests : Launch
     [Fact]
     public void SavedStatesAtLaunchRestoreOrClearWhatWasBought()
     {
-        OpenSplash();
+        Program.OpenSplash();
         PlayerPrefs.SetInt("RemoveAds", 1);
         PlayerPrefs.SetInt(Skus[0], 0);
         PlayerPrefs.SetInt(Skus[3], 2);
