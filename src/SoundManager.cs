@@ -383,8 +383,9 @@ public class SoundManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each audioName maps to one object named "MusicLoopInstance(name)". Any existing object with
-	/// that name is destroyed first, so at most one of them exists per name.
+	/// Each audioName maps to one object named "MusicLoopInstance(name)", whose source plays the
+	/// clip loaded from Resources under that name. Any existing object with that name is destroyed
+	/// first, so at most one of them exists per name.
 	/// </summary>
 	public void PlayMusicInstance(string audioName, bool loop = true, bool hold = false, float volume = 1f, int index = 0)
 	{
@@ -399,6 +400,7 @@ public class SoundManager : MonoBehaviour
 			GameObject gameObject2 = new GameObject();
 			gameObject2.name = a;
 			gameObject2.AddComponent<AudioSource>();
+			gameObject2.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>(audioName);
 			gameObject2.GetComponent<AudioSource>().volume = volume;
 			gameObject2.GetComponent<AudioSource>().loop = loop;
 			// When hold is true, the object survives scene loads. It must then be removed with

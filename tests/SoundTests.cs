@@ -42,8 +42,11 @@ public class SoundTests : Launch
     public void MusicInstancesPlayPauseResumeAndStopByName()
     {
         OpenLevel();
+        AudioClip clip = new AudioClip("Waves");
+        Resources.Assets["Waves"] = clip;
         SoundManager.DPlayMusicInstance("Waves");
         AudioSource waves = GameObject.Find("MusicLoopInstance(Waves)").GetComponent<AudioSource>();
+        Assert.Same(clip, waves.clip);
         Assert.True(waves.loop);
         Assert.False(waves.isPlaying);
 

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's services and built-in components: Time, Input, PlayerPrefs
-// (in memory), Application and SceneManager, Debug, Gizmos, Handheld, Animation, AudioSource,
-// AudioClip, ParticleSystem, Rigidbody2D, SpriteRenderer, Collider2D and Collision2D. Nothing is
-// drawn, heard or simulated: each keeps or records what the scripts set, for the host to read.
+// (in memory), Application and SceneManager, Debug, Gizmos, Handheld, Resources, Animation,
+// AudioSource, AudioClip, ParticleSystem, Rigidbody2D, SpriteRenderer, Collider2D and Collision2D.
+// Nothing is drawn, heard or simulated: each keeps or records what the scripts set, for the host
+// to read.
 using System;
 using System.Collections.Generic;
 
@@ -82,6 +83,19 @@ namespace UnityEngine
     public sealed class AudioClip : Object
     {
         public AudioClip(string name) { this.name = name; }
+    }
+
+    // The assets of the project's Resources folders, by path; a host adds those it has.
+    public static class Resources
+    {
+        public static Dictionary<string, Object> Assets = new Dictionary<string, Object>();
+
+        public static T Load<T>(string path) where T : Object
+        {
+            Object asset;
+            Assets.TryGetValue(path, out asset);
+            return asset as T;
+        }
     }
 
     public sealed class AudioSource : Behaviour
