@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public static class Program
 {
-    const float Step = 1f / 60f;
+    public const float Step = 1f / 60f;
 
     public static void Main()
     {

@@ -15,7 +15,7 @@ using Xunit;
 /// </summary>
 public abstract class Launch
 {
-    protected const float Step = 1f / 60f;
+    protected const float Step = Program.Step;
 
     protected Launch()
     {
