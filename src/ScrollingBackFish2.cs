@@ -15,27 +15,27 @@ public class ScrollingBackFish2 : MonoBehaviour
 	{
 		if (levelstart.isgameover || ontouch.Gameover == 1)
 		{
-			this.speed.x = 0.5f;
+			speed.x = 0.5f;
 		}
 		if (!HomeScript.OnPause)
 		{
 			if (!levelstart.isgameover && !levelstart.IsGameStart)
 			{
-				Vector3 vector = new Vector3(0.5f * this.direction.x, this.speed.y * this.direction.y, 0f);
-				vector *= 1f * Time.deltaTime;
-				base.transform.Translate(vector);
+				Vector3 drift = new Vector3(0.5f * direction.x, speed.y * direction.y, 0f);
+				drift *= 1f * Time.deltaTime;
+				transform.Translate(drift);
 			}
 			if (levelstart.IsGameStart && !ball.isdead)
 			{
 				// The score windows match ScrollingBackFish: 0.2 steps until speed reaches 3.
-				if (levelstart.levelscore < 100f + this.inc * 50f && levelstart.levelscore > 50f + this.inc * 50f && this.speed.x < 3f)
+				if (levelstart.levelscore < 100f + inc * 50f && levelstart.levelscore > 50f + inc * 50f && speed.x < 3f)
 				{
-					this.speed.x = this.speed.x + 0.2f;
-					this.inc += 1f;
+					speed.x = speed.x + 0.2f;
+					inc += 1f;
 				}
-				Vector3 vector2 = new Vector3(this.speed.x * this.direction.x, this.speed.y * this.direction.y, 0f);
-				vector2 *= 1f * Time.deltaTime;
-				base.transform.Translate(vector2);
+				Vector3 movement = new Vector3(speed.x * direction.x, speed.y * direction.y, 0f);
+				movement *= 1f * Time.deltaTime;
+				transform.Translate(movement);
 			}
 		}
 	}

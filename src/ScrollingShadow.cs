@@ -19,27 +19,27 @@ public class ScrollingShadow : MonoBehaviour
 		// this.
 		if (levelstart.isgameover || ontouch.Gameover == 1)
 		{
-			this.speed.x = 0.5f;
+			speed.x = 0.5f;
 		}
 		if (!HomeScript.OnPause && !levelstart.isgameover && !levelstart.IsGameStart)
 		{
 			// Before the game starts, x speed is fixed at 0.5 whatever speed.x holds.
-			Vector3 a = new Vector3(0.5f * this.direction.x, this.speed.y * this.direction.y, 0f);
-			a *= 1f * Time.deltaTime;
-			base.transform.Translate(a);
+			Vector3 drift = new Vector3(0.5f * direction.x, speed.y * direction.y, 0f);
+			drift *= 1f * Time.deltaTime;
+			transform.Translate(drift);
 		}
 		if (levelstart.IsGameStart && !HomeScript.OnPause && !ball.isdead)
 		{
 			// Each window (50+50*inc, 100+50*inc) gives one step, then inc moves it on. Example:
 			// at score 60, speed goes 0.6->0.8 and the next window is 100..150. Stops below 2.4.
-			if ((double)levelstart.levelscore < 100.0 + (double)this.inc * 50.0 && (double)levelstart.levelscore > 50.0 + (double)this.inc * 50.0 && (double)this.speed.x < 2.4000000953674316)
+			if (levelstart.levelscore < 100f + inc * 50f && levelstart.levelscore > 50f + inc * 50f && speed.x < 2.4f)
 			{
-				this.speed.x += 0.2f;
-				this.inc++;
+				speed.x += 0.2f;
+				inc++;
 			}
-			Vector3 a = new Vector3(this.speed.x * this.direction.x, this.speed.y * this.direction.y, 0f);
-			a *= 1f * Time.deltaTime;
-			base.transform.Translate(a);
+			Vector3 movement = new Vector3(speed.x * direction.x, speed.y * direction.y, 0f);
+			movement *= 1f * Time.deltaTime;
+			transform.Translate(movement);
 		}
 	}
 }

@@ -14,23 +14,23 @@ public class SkyScrolling : MonoBehaviour
 	{
 		if (levelstart.isgameover)
 		{
-			this.speed.x = 0.5f;
+			speed.x = 0.5f;
 		}
 		// Unlike the other layers, this does not check IsGameStart. During play it runs together
 		// with the block below, so both translations apply each frame.
 		if (!HomeScript.OnPause && !levelstart.isgameover)
 		{
-			Vector3 a = new Vector3(0.5f * this.direction.x, this.speed.y * this.direction.y, 0f);
-			a *= 1f * Time.deltaTime;
-			base.transform.Translate(a);
+			Vector3 drift = new Vector3(0.5f * direction.x, speed.y * direction.y, 0f);
+			drift *= 1f * Time.deltaTime;
+			transform.Translate(drift);
 		}
 		if (levelstart.IsGameStart && !HomeScript.OnPause && !ball.isdead)
 		{
 			// speed.x starts at 0.5 and is only ever set to 0.5, so this adds 0.5 units per second
 			// to the drift above.
-			Vector3 a = new Vector3(this.speed.x * this.direction.x, this.speed.y * this.direction.y, 0f);
-			a *= 1f * Time.deltaTime;
-			base.transform.Translate(a);
+			Vector3 movement = new Vector3(speed.x * direction.x, speed.y * direction.y, 0f);
+			movement *= 1f * Time.deltaTime;
+			transform.Translate(movement);
 		}
 	}
 }
