@@ -75,17 +75,17 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	private void Awake()
 	{
-		SoundManager.Instance = this;
+		Instance = this;
 		// "Issound" defaults to 1, so background audio is on when nothing is saved yet.
 		if (PlayerPrefs.GetInt("Issound", 1) == 1)
 		{
-			base.GetComponent<AudioSource>().volume = 1f;
+			GetComponent<AudioSource>().volume = 1f;
 		}
 		else
 		{
-			base.GetComponent<AudioSource>().volume = 0f;
+			GetComponent<AudioSource>().volume = 0f;
 		}
-		this.OuterBgSoundPlay();
+		OuterBgSoundPlay();
 	}
 
 	/// <summary>
@@ -96,11 +96,11 @@ public class SoundManager : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("Issound", 1) == 1)
 		{
-			base.GetComponent<AudioSource>().volume = 1f;
+			GetComponent<AudioSource>().volume = 1f;
 		}
 		else
 		{
-			base.GetComponent<AudioSource>().volume = 0f;
+			GetComponent<AudioSource>().volume = 0f;
 		}
 	}
 
@@ -122,217 +122,217 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	public void ButtonSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.ButtonSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && ButtonSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.ButtonSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(ButtonSound, Vector3.zero);
 		}
 	}
 
 	public void ArrowShotSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.ArrowShotSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && ArrowShotSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.ArrowShotSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(ArrowShotSound, Vector3.zero);
 		}
 	}
 
 	public void Bird_1_SoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.Bird_1_Sound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && Bird_1_Sound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.Bird_1_Sound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(Bird_1_Sound, Vector3.zero);
 		}
 	}
 
 	public void Bird_2_SoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.Bird_2_Sound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && Bird_2_Sound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.Bird_2_Sound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(Bird_2_Sound, Vector3.zero);
 		}
 	}
 
 	public void Dead_1_SoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.Dead_1_Sound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && Dead_1_Sound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.Dead_1_Sound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(Dead_1_Sound, Vector3.zero);
 		}
 	}
 
 	public void Dead_2_SoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.Dead_2_Sound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && Dead_2_Sound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.Dead_2_Sound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(Dead_2_Sound, Vector3.zero);
 		}
 	}
 
 	public void DeadSplitSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.DeadSplitSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && DeadSplitSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.DeadSplitSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(DeadSplitSound, Vector3.zero);
 		}
 	}
 
 	public void DogFishSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.DogFishSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && DogFishSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.DogFishSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(DogFishSound, Vector3.zero);
 		}
 	}
 
 	public void ErrorSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.ErrorSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && ErrorSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.ErrorSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(ErrorSound, Vector3.zero);
 		}
 	}
 
 	public void HitObjectSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.HitObjectSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && HitObjectSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.HitObjectSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(HitObjectSound, Vector3.zero);
 		}
 	}
 
 	public void JumpSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.JumpSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && JumpSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.JumpSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(JumpSound, Vector3.zero);
 		}
 	}
 
 	public void PlantCatchSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.PlantCatchSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && PlantCatchSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.PlantCatchSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(PlantCatchSound, Vector3.zero);
 		}
 	}
 
 	public void SwipeDownSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.SwipeDownSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && SwipeDownSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.SwipeDownSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(SwipeDownSound, Vector3.zero);
 		}
 	}
 
 	public void UpgradePurchaseSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.UpgradePurchaseSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && UpgradePurchaseSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.UpgradePurchaseSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(UpgradePurchaseSound, Vector3.zero);
 		}
 	}
 
 	public void WaterSplashSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.WaterSplashSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && WaterSplashSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.WaterSplashSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(WaterSplashSound, Vector3.zero);
 		}
 	}
 
 	public void BoatUpperSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.BoatUpperSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && BoatUpperSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.BoatUpperSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(BoatUpperSound, Vector3.zero);
 		}
 	}
 
 	public void Dead_3_SoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.Dead_3_Sound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && Dead_3_Sound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.Dead_3_Sound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(Dead_3_Sound, Vector3.zero);
 		}
 	}
 
 	public void ElectricdeadSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.ElectricdeadSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && ElectricdeadSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.ElectricdeadSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(ElectricdeadSound, Vector3.zero);
 		}
 	}
 
 	public void SharkEatSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.SharkEatSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && SharkEatSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.SharkEatSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(SharkEatSound, Vector3.zero);
 		}
 	}
 
 	public void FoodBallSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.FoodBallSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && FoodBallSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.FoodBallSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(FoodBallSound, Vector3.zero);
 		}
 	}
 
 	public void FoodballboasterSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.FoodballboasterSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && FoodballboasterSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.FoodballboasterSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(FoodballboasterSound, Vector3.zero);
 		}
 	}
 
 	public void ShieldSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.ShieldSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && ShieldSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.ShieldSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(ShieldSound, Vector3.zero);
 		}
 	}
 
 	public void InappPurchaseSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.InappPurchaseSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && InappPurchaseSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.InappPurchaseSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(InappPurchaseSound, Vector3.zero);
 		}
 	}
 
 	public void DoubleFoodBallSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.DoubleFoodBallSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && DoubleFoodBallSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.DoubleFoodBallSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(DoubleFoodBallSound, Vector3.zero);
 		}
 	}
 
 	public void InvisibleSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.InvisibleSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && InvisibleSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.InvisibleSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(InvisibleSound, Vector3.zero);
 		}
 	}
 
 	public void WaterWormSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.WaterwormSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && WaterwormSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.WaterwormSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(WaterwormSound, Vector3.zero);
 		}
 	}
 
 	public void WordSoundPlay()
 	{
-		if (PlayerPrefs.GetInt("Ismusic") == 1 && this.WordSound != null)
+		if (PlayerPrefs.GetInt("Ismusic") == 1 && WordSound != null)
 		{
-			AudioSource.PlayClipAtPoint(this.WordSound, Vector3.zero);
+			AudioSource.PlayClipAtPoint(WordSound, Vector3.zero);
 		}
 	}
 
@@ -344,18 +344,18 @@ public class SoundManager : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("Issound", 1) == 1)
 		{
-			if (this.OuterBgSound != null && base.GetComponent<AudioSource>().clip != this.OuterBgSound)
+			if (OuterBgSound != null && GetComponent<AudioSource>().clip != OuterBgSound)
 			{
-				base.GetComponent<AudioSource>().clip = this.OuterBgSound;
-				base.GetComponent<AudioSource>().Play();
-				base.GetComponent<AudioSource>().pitch = 0.6f;
+				GetComponent<AudioSource>().clip = OuterBgSound;
+				GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().pitch = 0.6f;
 			}
 		}
-		else if (this.OuterBgSound != null && base.GetComponent<AudioSource>().clip != this.OuterBgSound)
+		else if (OuterBgSound != null && GetComponent<AudioSource>().clip != OuterBgSound)
 		{
-			base.GetComponent<AudioSource>().clip = this.OuterBgSound;
-			base.GetComponent<AudioSource>().Play();
-			base.GetComponent<AudioSource>().pitch = 0.6f;
+			GetComponent<AudioSource>().clip = OuterBgSound;
+			GetComponent<AudioSource>().Play();
+			GetComponent<AudioSource>().pitch = 0.6f;
 		}
 	}
 
@@ -367,18 +367,18 @@ public class SoundManager : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("Issound", 1) == 1)
 		{
-			if (this.InnerBgSound != null && base.GetComponent<AudioSource>().clip != this.InnerBgSound)
+			if (InnerBgSound != null && GetComponent<AudioSource>().clip != InnerBgSound)
 			{
-				base.GetComponent<AudioSource>().clip = this.InnerBgSound;
-				base.GetComponent<AudioSource>().Play();
-				base.GetComponent<AudioSource>().pitch = 0.8f;
+				GetComponent<AudioSource>().clip = InnerBgSound;
+				GetComponent<AudioSource>().Play();
+				GetComponent<AudioSource>().pitch = 0.8f;
 			}
 		}
-		else if (this.InnerBgSound != null && base.GetComponent<AudioSource>().clip != this.InnerBgSound)
+		else if (InnerBgSound != null && GetComponent<AudioSource>().clip != InnerBgSound)
 		{
-			base.GetComponent<AudioSource>().clip = this.InnerBgSound;
-			base.GetComponent<AudioSource>().Play();
-			base.GetComponent<AudioSource>().pitch = 0.8f;
+			GetComponent<AudioSource>().clip = InnerBgSound;
+			GetComponent<AudioSource>().Play();
+			GetComponent<AudioSource>().pitch = 0.8f;
 		}
 	}
 
@@ -391,32 +391,32 @@ public class SoundManager : MonoBehaviour
 	{
 		try
 		{
-			string a = "MusicLoopInstance(" + audioName + ")";
-			GameObject gameObject = GameObject.Find(a);
-			if (gameObject != null)
+			string instanceName = "MusicLoopInstance(" + audioName + ")";
+			GameObject oldInstance = GameObject.Find(instanceName);
+			if (oldInstance != null)
 			{
-				UnityEngine.Object.Destroy(gameObject);
+				Destroy(oldInstance);
 			}
-			GameObject gameObject2 = new GameObject();
-			gameObject2.name = a;
-			gameObject2.AddComponent<AudioSource>();
-			gameObject2.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>(audioName);
-			gameObject2.GetComponent<AudioSource>().volume = volume;
-			gameObject2.GetComponent<AudioSource>().loop = loop;
+			GameObject instance = new GameObject();
+			instance.name = instanceName;
+			instance.AddComponent<AudioSource>();
+			instance.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>(audioName);
+			instance.GetComponent<AudioSource>().volume = volume;
+			instance.GetComponent<AudioSource>().loop = loop;
 			// When hold is true, the object survives scene loads. It must then be removed with
 			// StopMusic.
 			if (hold)
 			{
-				UnityEngine.Object.DontDestroyOnLoad(gameObject2);
+				DontDestroyOnLoad(instance);
 			}
 			// Playback depends on "Ismusic". A missing key reads 0, so the source stays stopped.
 			if (PlayerPrefs.GetInt("Ismusic") == 1)
 			{
-				gameObject2.GetComponent<AudioSource>().Play();
+				instance.GetComponent<AudioSource>().Play();
 			}
 			else
 			{
-				gameObject2.GetComponent<AudioSource>().Stop();
+				instance.GetComponent<AudioSource>().Stop();
 			}
 		}
 		catch (KeyNotFoundException)
@@ -445,11 +445,11 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	public static void PauseMusic(string audioName)
 	{
-		string a = "MusicLoopInstance(" + audioName + ")";
-		GameObject gameObject = GameObject.Find(a);
-		if (gameObject != null)
+		string instanceName = "MusicLoopInstance(" + audioName + ")";
+		GameObject instance = GameObject.Find(instanceName);
+		if (instance != null)
 		{
-			gameObject.GetComponent<AudioSource>().Pause();
+			instance.GetComponent<AudioSource>().Pause();
 		}
 	}
 
@@ -458,11 +458,11 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	public static void ResumeMusic(string audioName)
 	{
-		string a = "MusicLoopInstance(" + audioName + ")";
-		GameObject gameObject = GameObject.Find(a);
-		if (gameObject != null)
+		string instanceName = "MusicLoopInstance(" + audioName + ")";
+		GameObject instance = GameObject.Find(instanceName);
+		if (instance != null)
 		{
-			gameObject.GetComponent<AudioSource>().Play();
+			instance.GetComponent<AudioSource>().Play();
 		}
 	}
 
@@ -472,11 +472,11 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	public static void StopMusic(string audioName)
 	{
-		string a = "MusicLoopInstance(" + audioName + ")";
-		GameObject gameObject = GameObject.Find(a);
-		if (gameObject != null)
+		string instanceName = "MusicLoopInstance(" + audioName + ")";
+		GameObject instance = GameObject.Find(instanceName);
+		if (instance != null)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(instance);
 		}
 	}
 }
