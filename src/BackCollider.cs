@@ -30,16 +30,16 @@ public class BackCollider : MonoBehaviour
         }
         if (col.gameObject.name == "Character")
         {
-            string Con = col.transform.parent.name;
-            string[] split = Con.Split('_');
+            string parentName = col.transform.parent.name;
+            string[] parts = parentName.Split('_');
             // A parent named "Name_3" gives index 3; a name without a number after '_' throws
             // here.
-            int Index = int.Parse(split[1]);
+            int index = int.Parse(parts[1]);
             col.transform.parent.Find("Character/Gun").GetComponent<Animation>().Stop("GunRotation");
-            col.transform.root.Find("Teer/Teer_" + Index + "/Teer")
+            col.transform.root.Find("Teer/Teer_" + index + "/Teer")
                 .GetComponent<Animation>()
                 .Stop("ArrowAnimation");
-            GameObject.Find("gameplay/ArrowStand/ArrowStand_" + Index).GetComponent<Animation>()
+            GameObject.Find("gameplay/ArrowStand/ArrowStand_" + index).GetComponent<Animation>()
                 .Stop("ArrowSand");
         }
     }

@@ -80,13 +80,13 @@ public class FrontCollider : MonoBehaviour
 				{
                     // The parent name must be "Name_N". N selects the matching Teer and
                     // ArrowStand. Without an integer after '_' this throws.
-                    string lastChar = col.transform.parent.name;
-                    string[] s = lastChar.Split('_');
-                    int Valueofs=int.Parse(s[1]);
+                    string parentName = col.transform.parent.name;
+                    string[] parts = parentName.Split('_');
+                    int index=int.Parse(parts[1]);
                     col.transform.parent.Find("Character/Gun").GetComponent<Animation>().Play("GunRotation");
-                    col.transform.root.Find("Teer/Teer_" + Valueofs + "/Teer").gameObject.SetActive(true);
-                    col.transform.root.Find("Teer/Teer_" + Valueofs + "/Teer").GetComponent<Animation>().Play("ArrowAnimation");
-                    GameObject.Find("gameplay/ArrowStand/ArrowStand_" + Valueofs).GetComponent<Animation>().Play("ArrowSand");
+                    col.transform.root.Find("Teer/Teer_" + index + "/Teer").gameObject.SetActive(true);
+                    col.transform.root.Find("Teer/Teer_" + index + "/Teer").GetComponent<Animation>().Play("ArrowAnimation");
+                    GameObject.Find("gameplay/ArrowStand/ArrowStand_" + index).GetComponent<Animation>().Play("ArrowSand");
 				}
 			}
 		}

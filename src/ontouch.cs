@@ -25,8 +25,7 @@ public class ontouch : MonoBehaviour
     public ParticleSystem Bubbles;
     static Action gt;
     /// <summary>
-    /// Static and reset in Start. The "count" locals parsed from object names inside the handlers
-    /// hide this field and never touch it.
+    /// Static and reset in Start; nothing else in this class changes it.
     /// </summary>
     static public int count = 0;
     /// <summary>
@@ -77,15 +76,15 @@ public class ontouch : MonoBehaviour
                 // matching arrow, gun and arrow stand are stopped.
                 if (col.gameObject.name.Contains("BoatDie") || col.gameObject.name.Contains("Hanged") || col.gameObject.name.Contains("Flages") || col.gameObject.name.Contains("Character"))
                 {
-                    string name = col.transform.parent.name;
-                    string[] fire = name.Split('_');
+                    string parentName = col.transform.parent.name;
+                    string[] parts = parentName.Split('_');
                     // Takes the text after the first underscore, e.g. "ShipObstacle_3" gives 3. A
                     // parent name with no underscore or a non-numeric part throws here.
-                    int count = int.Parse(fire[1]);
-                    col.transform.root.Find("Teer/Teer_" + count.ToString() + "/Teer").gameObject.SetActive(false);
-                    col.transform.root.Find("Teer/Teer_" + count.ToString() + "/Teer").GetComponent<Animation>().Stop("ArrowAnimation");
+                    int index = int.Parse(parts[1]);
+                    col.transform.root.Find("Teer/Teer_" + index.ToString() + "/Teer").gameObject.SetActive(false);
+                    col.transform.root.Find("Teer/Teer_" + index.ToString() + "/Teer").GetComponent<Animation>().Stop("ArrowAnimation");
                     col.transform.parent.Find("Character/Gun").GetComponent<Animation>().Stop("GunRotation");
-                    GameObject.Find("gameplay/ArrowStand/ArrowStand_"+count.ToString()).GetComponent<Animation>().Stop("ArrowSand");
+                    GameObject.Find("gameplay/ArrowStand/ArrowStand_"+index.ToString()).GetComponent<Animation>().Stop("ArrowSand");
                 }
                 // Splash effects are hidden so they do not keep playing over the death scene.
                 WaterUp.SetActive(false);
@@ -419,17 +418,17 @@ public class ontouch : MonoBehaviour
                     {
 
 
-                        string name = col.transform.parent.name;
-                        string[] fire = name.Split('_');
+                        string parentName = col.transform.parent.name;
+                        string[] parts = parentName.Split('_');
                         // The index comes from the arrow's parent name, e.g. "Teer_2" gives 2. It
                         // picks the matching ship and arrow stand.
-                        int count = int.Parse(fire[1]);
+                        int index = int.Parse(parts[1]);
                         SoundManager.Instance.ArrowShotSoundPlay();
                         IsOnceCollide = false;
                         // The arrow that hit is hidden so it cannot collide again.
                         col.gameObject.SetActive(false);
-                        col.transform.root.Find("ShipObstacle/ShipObstacle_" + count.ToString() + "/Character/Gun").GetComponent<Animation>().Stop("GunRotation");
-                        GameObject.Find("gameplay/ArrowStand/ArrowStand_"+count.ToString()).GetComponent<Animation>().Stop("ArrowSand");
+                        col.transform.root.Find("ShipObstacle/ShipObstacle_" + index.ToString() + "/Character/Gun").GetComponent<Animation>().Stop("GunRotation");
+                        GameObject.Find("gameplay/ArrowStand/ArrowStand_"+index.ToString()).GetComponent<Animation>().Stop("ArrowSand");
                         Die[5].SetActive(true);
                         Die[5].transform.localPosition = Fish.transform.localPosition;
                         Fish.transform.localPosition = new Vector3(250, 250, 0);
@@ -649,32 +648,32 @@ public class ontouch : MonoBehaviour
                 // electric fish and birds wake regardless.
                 if (ball.Isvisible == false && !ball.IsShield)
                 {
-                    string name = coll.gameObject.name;
-                    string[] fire = name.Split('_');
-                    int count = int.Parse(fire[1]);
-                    coll.gameObject.transform.root.transform.Find("Shark").transform.GetChild(count).GetComponent<TargetShark>().IsOnce = false;
+                    string colliderName = coll.gameObject.name;
+                    string[] parts = colliderName.Split('_');
+                    int index = int.Parse(parts[1]);
+                    coll.gameObject.transform.root.transform.Find("Shark").transform.GetChild(index).GetComponent<TargetShark>().IsOnce = false;
                 }
             }
             if (coll.gameObject.name.Contains("FrontElectricCollider"))
             {
-                string name = coll.gameObject.name;
-                string[] fire = name.Split('_');
-                int count = int.Parse(fire[1]);
-                coll.gameObject.transform.root.transform.Find("ElectricFish").transform.GetChild(count).GetComponent<TargetShark>().IsOnce = false;
+                string colliderName = coll.gameObject.name;
+                string[] parts = colliderName.Split('_');
+                int index = int.Parse(parts[1]);
+                coll.gameObject.transform.root.transform.Find("ElectricFish").transform.GetChild(index).GetComponent<TargetShark>().IsOnce = false;
             }
             if (coll.gameObject.name.Contains("FrontBird1Collider"))
             {
-                string name = coll.gameObject.name;
-                string[] fire = name.Split('_');
-                int count = int.Parse(fire[1]);
-                coll.gameObject.transform.root.transform.Find("Bird1").transform.GetChild(count).GetComponent<TargetShark>().IsOnce = false;
+                string colliderName = coll.gameObject.name;
+                string[] parts = colliderName.Split('_');
+                int index = int.Parse(parts[1]);
+                coll.gameObject.transform.root.transform.Find("Bird1").transform.GetChild(index).GetComponent<TargetShark>().IsOnce = false;
             }
             if (coll.gameObject.name.Contains("FrontBird2Collider"))
             {
-                string name = coll.gameObject.name;
-                string[] fire = name.Split('_');
-                int count = int.Parse(fire[1]);
-                coll.gameObject.transform.root.transform.Find("Bird2").transform.GetChild(count).GetComponent<TargetShark>().IsOnce = false;
+                string colliderName = coll.gameObject.name;
+                string[] parts = colliderName.Split('_');
+                int index = int.Parse(parts[1]);
+                coll.gameObject.transform.root.transform.Find("Bird2").transform.GetChild(index).GetComponent<TargetShark>().IsOnce = false;
             }
             if (coll.gameObject.name.Contains("FrontTrapCollider"))
             {
@@ -703,15 +702,15 @@ public class ontouch : MonoBehaviour
             // name as in the collision handler.
             if (coll.gameObject.name.Contains("BackShipCollider"))
             {
-                string name = coll.transform.parent.name;
-                string[] fire = name.Split('_');
-                int count = int.Parse(fire[1]);
-                Debug.Log(coll.gameObject.name + coll.transform.root.Find("Teer/Teer_" + count.ToString() + "/Teer").name);
+                string parentName = coll.transform.parent.name;
+                string[] parts = parentName.Split('_');
+                int index = int.Parse(parts[1]);
+                Debug.Log(coll.gameObject.name + coll.transform.root.Find("Teer/Teer_" + index.ToString() + "/Teer").name);
                 coll.transform.parent.Find("Character/Gun").GetComponent<Animation>().Stop("GunRotation");
-                coll.transform.root.Find("Teer/Teer_" + count.ToString() + "/Teer").gameObject.SetActive(false);
-                coll.transform.root.Find("Teer/Teer_" + count.ToString() + "/Teer").GetComponent<Animation>().Stop("ArrowAnimation");
-                GameObject.Find("gameplay/ArrowStand/ArrowStand_" + count.ToString()).GetComponent<Animation>().Stop("ArrowSand");
-                Debug.Log("count" + count);
+                coll.transform.root.Find("Teer/Teer_" + index.ToString() + "/Teer").gameObject.SetActive(false);
+                coll.transform.root.Find("Teer/Teer_" + index.ToString() + "/Teer").GetComponent<Animation>().Stop("ArrowAnimation");
+                GameObject.Find("gameplay/ArrowStand/ArrowStand_" + index.ToString()).GetComponent<Animation>().Stop("ArrowSand");
+                Debug.Log("count" + index);
             }
 
             if (coll.gameObject.name.Contains("Shield"))
