@@ -225,7 +225,7 @@ public class CollectingString : MonoBehaviour
 					}
 					if(index<26)
 					{
-						instantiateletter[i] = (GameObject)Instantiate(alphabetsprefab[index], objectPoolPosition, Quaternion.identity);
+						instantiateletter[i] = Instantiate(alphabetsprefab[index], objectPoolPosition, Quaternion.identity);
 						instantiateletter[i].transform.parent=Letters.transform;
 						instantiateletter[i].transform.name=split[i].ToString();
 					}

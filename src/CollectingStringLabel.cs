@@ -39,7 +39,7 @@ public class CollectingStringLabel : MonoBehaviour
 		
 		for (int j = 0; j < CollectingString.letternumber; j++) 
 		{
-			Filled[j]= Instantiate(Fill,Vector3.zero,Quaternion.identity) as UILabel;
+			Filled[j]= Instantiate(Fill,Vector3.zero,Quaternion.identity);
 			Filled[j].transform.parent = FixedAlphabet.transform;
 			Filled[j].transform.name="Letter_"+j;
 			Filled[j].GetComponent<Transform>().localScale = new Vector3(1f,1f,1f);
@@ -52,7 +52,7 @@ public class CollectingStringLabel : MonoBehaviour
 		
 		for (int k = CollectingString.letternumber; k < split.Length; k++) 
 		{
-			Unfill[k] = Instantiate(UnFill,Vector3.zero,Quaternion.identity) as UILabel;
+			Unfill[k] = Instantiate(UnFill,Vector3.zero,Quaternion.identity);
 			Unfill[k].transform.parent = FixedAlphabet.transform;
 			Unfill[k].transform.name="Letter_"+k;
 			Unfill[k].GetComponent<Transform>().localScale = new Vector3(1f,1f,1f);

@@ -134,7 +134,7 @@ public class ontouch : MonoBehaviour
                             // faces.
                             if (col.transform.parent.Find("Trap_1").transform.rotation.z <= 0)
                             {
-                                GameObject bloodfab = Instantiate(Blood[0], Vector3.zero, Quaternion.identity) as GameObject;
+                                GameObject bloodfab = Instantiate(Blood[0], Vector3.zero, Quaternion.identity);
                                 // The blood prefab is parented and then zeroed locally, so it sits
                                 // at the fish body's origin.
                                 bloodfab.transform.parent = col.transform.parent.Find("Trap_1/FishBody").gameObject.transform;
@@ -143,7 +143,7 @@ public class ontouch : MonoBehaviour
                             }
                             else
                             {
-                                GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity) as GameObject;
+                                GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity);
                                 bloodfab.transform.parent = col.transform.parent.Find("Trap_1/FishBody").gameObject.transform;
                                 bloodfab.transform.localPosition = Vector3.zero;
                             }
@@ -324,7 +324,7 @@ public class ontouch : MonoBehaviour
                             col.transform.Find("Animation/Choch_Upper").transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
                             col.transform.Find("Animation/Choch_Bottom").transform.localPosition = new Vector3(-0.776f, -0.010f, 0);
                             col.transform.Find("Animation/Choch_Upper").transform.localPosition = new Vector3(-0.810f, 0.12f, 0);
-                            GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity) as GameObject;
+                            GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity);
                             bloodfab.transform.parent = col.transform.Find("Animation/DieFish").gameObject.transform;
                             bloodfab.transform.localPosition = Vector3.zero;
                         }
@@ -339,7 +339,7 @@ public class ontouch : MonoBehaviour
                             col.transform.Find("Choch_Upper").transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
                             col.transform.Find("Choch_Bottom").transform.localPosition = new Vector3(-0.776f, -0.000f, 0);
                             col.transform.Find("Choch_Upper").transform.localPosition = new Vector3(-0.810f, 0.12f, 0);
-                            GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity) as GameObject;
+                            GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity);
                             bloodfab.transform.parent = col.transform.Find("DieFish").gameObject.transform;
                             bloodfab.transform.localPosition = Vector3.zero;
                         }
@@ -368,7 +368,7 @@ public class ontouch : MonoBehaviour
                             col.transform.Find("Eating/Choch_Upper").transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
                             col.transform.Find("Eating/Choch_Bottom").transform.localPosition = new Vector3(-0.65f, 0.24f, 0);
                             col.transform.Find("Eating/Choch_Upper").transform.localPosition = new Vector3(-0.890f, 0.21f, 0);
-                            GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity) as GameObject;
+                            GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity);
                             bloodfab.transform.parent = col.transform.Find("Eating/DieFish").gameObject.transform;
                             bloodfab.transform.localPosition = Vector3.zero;
                         }
@@ -383,7 +383,7 @@ public class ontouch : MonoBehaviour
                             col.transform.Find("Choch_Upper").transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
                             col.transform.Find("Choch_Bottom").transform.localPosition = new Vector3(-0.65f, 0.24f, 0);
                             col.transform.Find("Choch_Upper").transform.localPosition = new Vector3(-0.890f, 0.21f, 0);
-                            GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity) as GameObject;
+                            GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity);
                             bloodfab.transform.parent = col.transform.Find("DieFish").gameObject.transform;
                             bloodfab.transform.localPosition = Vector3.zero;
                         }
@@ -405,7 +405,7 @@ public class ontouch : MonoBehaviour
                         Die[1].transform.localPosition = new Vector3(0.27f, 2.16f, 0);
                         levelstart.isgameover = true;
                         Fish.transform.localPosition = new Vector3(250, 250, 0);
-                        GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity) as GameObject;
+                        GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity);
                         bloodfab.transform.parent = Die[1].transform;
                         bloodfab.transform.localPosition = Vector3.zero;
                     }
@@ -444,7 +444,7 @@ public class ontouch : MonoBehaviour
                         // Re-parented after the tween starts. The tween drives this object, so the
                         // move still applies.
                         Die[5].transform.parent = col.transform.root;
-                        GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity) as GameObject;
+                        GameObject bloodfab = Instantiate(Blood[2], Vector3.zero, Quaternion.identity);
                         bloodfab.transform.parent = Die[5].transform;
                         bloodfab.transform.localPosition = Vector3.zero;
                     }
@@ -504,7 +504,7 @@ public class ontouch : MonoBehaviour
                         col.gameObject.transform.parent.GetComponent<TargetShark>().IsOnce = true;
                         col.gameObject.transform.parent.GetComponent<TargetShark>().ResetMethod(followPos);
                         Fish.transform.parent = col.transform.root;
-                        GameObject bloodfab = Instantiate(Blood[1], Vector3.zero, Quaternion.identity) as GameObject;
+                        GameObject bloodfab = Instantiate(Blood[1], Vector3.zero, Quaternion.identity);
                         bloodfab.transform.parent = Die[6].transform;
                         bloodfab.transform.localPosition = Vector3.zero;
                     }
@@ -574,7 +574,7 @@ public class ontouch : MonoBehaviour
                             col.gameObject.transform.parent.transform.parent.transform.parent.GetComponent<TargetShark>().IsOnce = true;
                             col.gameObject.transform.parent.transform.parent.transform.parent.GetComponent<TargetShark>().ResetMethod(followPos);
                         }
-                        GameObject bloodfab = Instantiate(Blood[1], Vector3.zero, Quaternion.identity) as GameObject;
+                        GameObject bloodfab = Instantiate(Blood[1], Vector3.zero, Quaternion.identity);
                         bloodfab.transform.parent = Die[4].transform;
                         bloodfab.transform.localPosition = Vector3.zero;
                     }

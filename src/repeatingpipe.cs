@@ -231,7 +231,7 @@ public class repeatingpipe : MonoBehaviour
                     for (int i = 1; i < 6; i++)
                     {
                         columns[25, currentColumn[25]].transform.Find("ArrowSand_" + i).gameObject.SetActive(false);
-                        columns[25, currentColumn[25]].transform.Find("ArrowSand_" + i).transform.position = new Vector2(columns[20, currentColumn[20]].transform.position.x + 0.2f + ((float)(i - 1) * 0.5f), -6f);
+                        columns[25, currentColumn[25]].transform.Find("ArrowSand_" + i).transform.position = new Vector2(columns[20, currentColumn[20]].transform.position.x + 0.2f + ((i - 1) * 0.5f), -6f);
                     }
                     // Indices advance only after the arrow loop, which reads kind 20's current
                     // instance and needs it to still be the one just positioned.
