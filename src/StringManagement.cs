@@ -18,7 +18,7 @@ public class StringManagement
         // Only these nine exact, case-sensitive names are matched; any other value, including
         // null, leaves Language null, so a later lookup would throw.
         if (Lang == "English")
-            EngLishLang();
+            EnglishLang();
         else if (Lang == "Spanish")
             SpanishLang();
         else if (Lang == "Thai")
@@ -32,12 +32,12 @@ public class StringManagement
         else if (Lang == "German")
             GermanLang();
         else if (Lang == "Indonasian")
-            IndonasianLang();
+            IndonesianLang();
         else if (Lang == "French")
             FrenchLang();
     }
 
-    void EngLishLang()
+    void EnglishLang()
     {
         // The English array sets the slot order the others follow, for example entry 0 is the
         // title, entry 28 is "Pause" and entries 32 to 40 are the language names.
@@ -149,10 +149,9 @@ public class StringManagement
         };
     }
 
-    void IndonasianLang()
+    void IndonesianLang()
     {
-        // Indonesian entries keep the English slot order; the method name spelling matches the
-        // constructor branch and must not be changed alone.
+        // Indonesian entries keep the English slot order.
         Language = new Dictionary<string, string[]>()
         {
             { "Label",new string[]{"TANTANGAN KATA","Menu","Pengaturan","Membantu","Ketuk untuk melompat","Geser untuk bergerak ke atas dan ke bawah.",
